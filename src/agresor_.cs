@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class agresor_ : MonoBehaviour
+{
+	public int hp_;
+
+	public Material[] materials;
+
+	public int index;
+
+	public int old_index;
+
+	public agresor_()
+	{
+		hp_ = 100;
+	}
+
+	public virtual void Update()
+	{
+		if (old_index != index)
+		{
+			renderer.sharedMaterial = materials[index];
+		}
+		old_index = index;
+		index = 0;
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		GameObject gameObject = other.collider.gameObject;
+		if (gameObject.name == "____piu_piu(Clone)")
+		{
+			hp_ -= UnityEngine.Random.Range(2, 5);
+		}
+		if (gameObject.name == "plasm_piu_piu(Clone)")
+		{
+			hp_ -= UnityEngine.Random.Range(7, 15);
+		}
+		if (gameObject.name == "Ye_piu_piu(Clone)")
+		{
+			hp_ -= UnityEngine.Random.Range(4, 9);
+		}
+		if (hp_ <= 0)
+		{
+			UnityEngine.Object.Destroy(this.gameObject);
+		}
+	}
+}
