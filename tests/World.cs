@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,10 @@ using Xunit;
 // Builds scenes on the engine stand-in and drives frames as a player does.
 static class World
 {
+    // The game's statics as they start, read before any test changes them.
+    static readonly (FieldInfo, object)[] start = new[] { typeof(global), typeof(van_muw) }
+        .SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static)).Select(f => (f, f.GetValue(null))).ToArray();
+
     // An empty world, the game's statics at their starting values, random numbers repeatable.
     public static void New()
     {
@@ -16,8 +21,7 @@ static class World
         PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "zombie-test-save.txt");
         File.Delete(PlayerPrefs.path);
         UnityEngine.Random.seed = 7;
-        typeof(global).TypeInitializer.Invoke(null, null);
-        typeof(van_muw).TypeInitializer.Invoke(null, null);
+        foreach ((FieldInfo f, object value) in start) f.SetValue(null, value);
     }
 
     public static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
@@ -153,6 +157,13 @@ class Level
         return b.transform;
     }
 
+    static Transform Loot(string name)
+    {
+        GameObject g = World.Prefab(name);
+        g.tag = "loot";
+        return g.transform;
+    }
+
     // A zombie; its loot, labels and blood are prefabs named as the heroes' pickups expect.
     public agresor Zombie(float x, float z)
     {
@@ -168,12 +179,12 @@ class Level
         a.damag_piu_d = World.Prefab("damag", typeof(damag_piu));
         a.XPa = World.Prefab("Xpa", typeof(Xpa)).transform;
         a._blood_green = World.Prefab("blood_green").transform;
-        a.coint = World.Prefab("coin").transform;
-        a.HZ_dog = World.Prefab("HZ_Dog").transform;
-        a.gum_ = World.Prefab("Gum_").transform;
-        a.ammo_9mm = World.Prefab("ammo_9_").transform;
-        a.ammo_775 = World.Prefab("ammo_775c").transform;
-        a.ammo_plasma = World.Prefab("energy_barrels 1").transform;
+        a.coint = Loot("coin");
+        a.HZ_dog = Loot("HZ_Dog");
+        a.gum_ = Loot("Gum_");
+        a.ammo_9mm = Loot("ammo_9_");
+        a.ammo_775 = Loot("ammo_775c");
+        a.ammo_plasma = Loot("energy_barrels 1");
         a.replic_ = World.Obj("replic");
         a.kulak_left = World.Obj("fist");
         a.kulak_right = World.Obj("fist");

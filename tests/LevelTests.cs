@@ -1,0 +1,331 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Jobs 10 to 23 and 25: the level, through the scripts as it joins them.
+public class LevelTests
+{
+    static Vector3 At(float x, float z) { return new Vector3(x, -0.45f, z); }
+
+    // Within that distance on the ground, whatever the heights.
+    static void Near(Vector3 a, Vector3 b, float within)
+    {
+        Assert.InRange(Vector3.Distance(new Vector3(a.x, 0, a.z), new Vector3(b.x, 0, b.z)), 0, within);
+    }
+
+    [Fact]
+    public void Keys_clicks_and_portraits_choose_a_living_hero_and_the_rig_follows_and_turns()
+    {
+        Level level = new Level();
+        World.Run(0.1f);
+        World.Press(KeyCode.Alpha2);
+        Assert.Equal(2, global.hero_activ);
+        World.Click(level.heroes[2].transform.position);
+        Assert.Equal(3, global.hero_activ);
+        World.Tap("button_hero");
+        Assert.Equal(1, global.hero_activ);
+
+        World.Hover(level.heroes[1].transform.position);
+        Assert.Equal("lit", level.heroes[1].renderer.sharedMaterial.name);
+        World.Hover(At(0, 5));
+        Assert.Equal("plain", level.heroes[1].renderer.sharedMaterial.name);
+
+        World.Run(3);
+        Near(level.rig.transform.position, level.heroes[0].transform.position, 0.1f);
+        Input.buttons[2] = true;
+        Input.mouseX = 5;
+        World.Run(0.02f);
+        Assert.Equal(10, level.rig.transform.eulerAngles.y, 3);
+        Assert.True(Screen.lockCursor);
+
+        level.heroes[1].hp = 0;
+        World.Run(0.1f);
+        World.Press(KeyCode.Alpha2);
+        Assert.Equal(1, global.hero_activ);
+        Assert.True(World.Showed("dead_pers"));
+        level.heroes[0].hp = 0;
+        World.Run(0.1f);
+        Assert.Equal(3, global.hero_activ);
+    }
+
+    [Fact]
+    public void A_click_on_the_ground_walks_the_hero_there_not_one_in_the_HUD_and_the_others_follow()
+    {
+        Level level = new Level();
+        World.Run(0.1f);
+        World.Click(At(1, 4));
+        Assert.Equal(At(1, 4), level.points[0].position);
+        World.Click(500, 740);
+        Assert.Equal(At(1, 4), level.points[0].position);
+        World.Run(2);
+        Near(At(1, 4), level.heroes[0].transform.position, 0.05f);
+        Near(At(3, 0), level.heroes[1].transform.position, 0.05f);
+        World.Press(KeyCode.F);
+        World.Run(2);
+        Near(level.heroes[1].transform.position, level.heroes[0].transform.position, 3);
+
+        World.Click(At(0, 13));
+        World.Run(5);
+        Near(level.heroes[2].transform.position, level.heroes[0].transform.position, 10);
+    }
+
+    [Fact]
+    public void The_platform_hero_turns_to_the_mouse_and_walks_with_WASD()
+    {
+        new Level();
+        GameObject hero = World.Obj("platform hero", -4, 0.1f, -3);
+        Hero_go_platform walk = hero.AddComponent<Hero_go_platform>();
+        walk.hero_point = World.Obj("aim").transform;
+        World.Hover(At(0, -3));
+        Assert.Equal(90, hero.transform.eulerAngles.y, 1);
+        Input.keys.Add(KeyCode.W);
+        World.Run(0.5f);
+        Assert.Equal(-1.5f, hero.transform.position.x, 1);
+        Input.keys.Remove(KeyCode.W);
+        Input.keys.Add(KeyCode.A);
+        World.Run(0.2f);
+        Assert.InRange(hero.transform.position.z, -2.2f, -1.8f);
+    }
+
+    [Fact]
+    public void A_clicked_zombie_is_shot_down_by_the_weapons_amounts_and_dies_with_points_loot_and_labels()
+    {
+        Level level = new Level(0, -20, -25);
+        agresor near = level.Zombie(0, 3), far = level.Zombie(2, 4);
+        near.porog_see = far.porog_see = 0.5f;
+        far.hp_ = 10;
+        World.Run(0.1f);
+        Assert.Same(near.transform, level.heroes[0].agressor_cel_);
+        World.Hover(far.transform.position);
+        Assert.True(World.Showed("Kursor_Pricel"));
+        Assert.Equal("lit", far.renderer.sharedMaterial.name);
+        World.Click(far.transform.position);
+        Assert.Same(far.transform, level.heroes[0].agressor_cel_);
+        int hp = far.hp_, hits = 0;
+        for (int i = 0; i < 400 && hp > 0; i++)
+        {
+            World.Run(0.02f);
+            if (far.hp_ == hp) continue;
+            hits++;
+            hp = far.hp_;
+            Assert.InRange(far.damag_out, 2, 4);
+            Assert.Equal(far.damag_out, far.clone.GetComponent<damag_piu>().damag_o);
+        }
+        Assert.InRange(global.total_damag_zomb, 10, 13);
+        Assert.InRange(hits, 3, 5);
+        Assert.InRange(global.total_shot, hits, hits + 1);
+        World.Run(0.04f);
+        Assert.Equal("Dead", far.tag);
+        Assert.True(far.animator_.GetBool("die1") || far.animator_.GetBool("die2"));
+        Assert.Equal((5, 1), (global.point, global.total_kill_zomb));
+        Assert.NotNull(World.Clone("Xpa"));
+        Assert.NotNull(World.Clone("blood_green"));
+        Assert.Same(near.transform, level.heroes[0].agressor_cel_);
+        Assert.Equal(100, near.hp_);
+    }
+
+    [Fact]
+    public void A_hero_switches_among_the_weapons_it_owns_and_reloads_from_its_reserve()
+    {
+        Level level = new Level();
+        global.kody_weapon_up = 3;
+        hero_go kody = level.heroes[0];
+        World.Run(0.1f);
+        Assert.Equal((3, 30, 90), (kody.weapon_int, kody.magazin_save, kody.zapas));
+        List<int> seen = new List<int>();
+        for (int i = 0; i < 4; i++)
+        {
+            World.Click(500, 300, 1);
+            seen.Add(kody.weapon_int);
+            Assert.True(new[] { kody.weapon_Pistol, kody.weapon_Usi, kody.weapon_Scarabey }[kody.weapon_int - 1].activeSelf);
+        }
+        Assert.Equal(new[] { 1, 2, 3, 1 }, seen);
+        Assert.False(kody.weapon_Plazmogun.activeSelf);
+        Assert.Equal((6, 0, 150), (kody.ochered, kody.magazin, kody.zapas));
+        World.Press(KeyCode.R);
+        Assert.Equal((0, 0, 156), (kody.ochered, kody.magazin, kody.zapas));
+        World.Run(2.1f);
+        Assert.Equal((6, 150), (kody.magazin, kody.zapas));
+        World.Run(0.6f);
+        Assert.Equal((6, 0, 150), (kody.ochered, kody.magazin, global.kody_ammo_9mm));
+    }
+
+    [Fact]
+    public void Bullets_fly_forward_hidden_at_first_pass_players_and_leave_blood_on_anything_else()
+    {
+        World.New();
+        GameObject bullet = World.Obj("____piu_piu");
+        bullet.AddComponent<Renderer>();
+        bullet.AddComponent<Collider>().size = new Vector3(0.2f, 0.2f, 0.2f);
+        bullet.AddComponent<piu_piu>().blood_ = World.Prefab("blood");
+        bullet.transform.eulerAngles = new Vector3(0, 90, 0);
+        World.Obj("hero", 1, 0, 0, "Player").AddComponent<Collider>();
+        World.Obj("wall", 4, 0, 0).AddComponent<Collider>();
+        World.Run(0.1f);
+        Assert.Equal(new Vector3(1, 0, 0), bullet.transform.position);
+        Assert.False(bullet.renderer.enabled);
+        World.Run(0.22f);
+        Assert.True(bullet && bullet.renderer.enabled);
+        World.Run(0.06f);
+        Assert.False(bullet);
+        Assert.Equal(3.4f, World.Clone("blood").transform.position.x, 1);
+    }
+
+    [Fact]
+    public void Zombies_chase_the_nearest_living_hero_in_sight_attack_within_reach_and_idle_otherwise()
+    {
+        Level level = new Level(0, 3, 6);
+        agresor z = level.Zombie(0, 10);
+        World.Run(0.1f);
+        Assert.Null(z._target);
+        Assert.True(z.animator_.GetBool("Idle"));
+        z.porog_see = 20;
+        World.Run(0.5f);
+        Assert.Same(level.heroes[0].transform, z._target);
+        Assert.True(z.animator_.GetBool("run"));
+        World.Run(3);
+        Assert.True(z.animator_.GetBool("atake"));
+        level.heroes[0].hp = 0;
+        World.Run(0.1f);
+        Assert.Same(level.heroes[1].transform, z._target);
+    }
+
+    [Fact]
+    public void Each_bullet_takes_its_weapons_amount_and_the_loot_matches_the_roll()
+    {
+        Level level = new Level();
+        agresor z = level.Zombie(0, 5);
+        z.hp_ = 100000;
+        z.porog_see = 0;
+        hero_go h = level.heroes[0];
+        foreach ((Transform bullet, int low, int high) in new[] { (h.piu_piu, 2, 4), (h.ye_piu, 4, 8), (h.plazma_piu, 7, 14) })
+        {
+            HashSet<int> amounts = new HashSet<int>();
+            for (int i = 0; i < 60; i++)
+            {
+                Object.Instantiate(bullet, z.transform.position, z.transform.rotation);
+                World.Run(0.02f);
+                amounts.Add(z.damag_out);
+            }
+            Assert.Equal(Enumerable.Range(low, high - low + 1), amounts.OrderBy(n => n));
+        }
+
+        for (int i = 0; i < 40; i++)
+        {
+            agresor dying = level.Zombie(10, 10);
+            dying.hp_ = 0;
+            int before = GameObject.FindGameObjectsWithTag("loot").Length;
+            World.Run(0.04f);
+            int loot = dying.Random_loot;
+            GameObject[] dropped = GameObject.FindGameObjectsWithTag("loot").Skip(before).ToArray();
+            string expected = loot < 15 || loot >= 100 ? null : loot < 50 ? "coin" : loot < 55 ? "HZ_Dog" : loot < 70 ? "Gum_" : loot < 85 ? "ammo_9_" : loot < 90 ? "ammo_775c" : "energy_barrels 1";
+            Assert.InRange(dropped.Length, 0, expected == null ? 0 : 1);
+            if (dropped.Length == 1) Assert.Equal(expected + "(Clone)", dropped[0].name);
+        }
+        Assert.Equal((200, 40), (global.point, global.total_kill_zomb));
+    }
+
+    [Fact]
+    public void A_boss_shows_its_hp_bar_drops_five_rounds_of_loot_and_its_death_opens_the_exit()
+    {
+        Level level = new Level();
+        agresor boss = level.Zombie(6, 8);
+        boss.boss_act = true;
+        boss.porog_see = 0;
+        GameObject exit = World.Obj("exit");
+        exit.SetActive(false);
+        mizzion mission = World.Obj("mission").AddComponent<mizzion>();
+        mission.boss_ = boss.gameObject;
+        mission.exit_ = exit;
+        World.Run(0.1f);
+        Assert.Equal(98, World.Shown("red_line").rect.width);
+        boss.hp_ = 25;
+        World.Run(0.02f);
+        Assert.Equal(24, World.Shown("red_line").rect.width);
+        boss.hp_ = 0;
+        World.Run(0.2f);
+        Assert.True(exit.activeSelf);
+        Assert.False(World.Showed("red_line"));
+        Assert.Equal(0, boss.schet_boss);
+        Assert.InRange(GameObject.FindGameObjectsWithTag("loot").Length, 2, 5);
+        Assert.Equal(5, global.point);
+        Assert.NotNull(World.Clone("Xpa"));
+    }
+
+    static T Thing<T>(string name, string tag, float x, float z) where T : Component
+    {
+        GameObject g = World.Obj(name, x, 0, z, tag);
+        g.AddComponent<Collider>();
+        Material[] materials = { new Material { name = "plain" }, new Material { name = "lit" } };
+        g.AddComponent<Renderer>().sharedMaterial = materials[0];
+        T thing = g.AddComponent<T>();
+        thing.GetType().GetField("materials").SetValue(thing, materials);
+        return thing;
+    }
+
+    [Fact]
+    public void The_barrel_is_highlighted_and_shot_until_gone_and_the_device_calls_the_hero_to_use_it()
+    {
+        Level level = new Level(0, -20, -25);
+        agresor_ barrel = Thing<agresor_>("barrel", "bochka", 2, 3);
+        aparat_ device = Thing<aparat_>("device", "Used_", -3, 3);
+        barrel.hp_ = 6;
+        World.Hover(barrel.transform.position);
+        Assert.Equal(("lit", "plain"), (barrel.renderer.sharedMaterial.name, device.renderer.sharedMaterial.name));
+        Assert.True(World.Showed("Kursor_Pricel"));
+        World.Hover(device.transform.position);
+        Assert.Equal(("plain", "lit"), (barrel.renderer.sharedMaterial.name, device.renderer.sharedMaterial.name));
+        Assert.True(World.Showed("Kursor_Used_"));
+        World.Hover(At(0, 6));
+        Assert.Equal("plain", device.renderer.sharedMaterial.name);
+
+        hero_go kody = level.heroes[0];
+        World.Click(barrel.transform.position);
+        Assert.Same(barrel.transform, kody.bochka_cel_);
+        World.Run(0.5f);
+        Assert.True(kody.atake_);
+        World.Run(3);
+        Assert.False(barrel);
+        Assert.False(kody.atake_);
+        Assert.False(kody.bochka_cel_);
+
+        World.Click(device.transform.position);
+        Assert.Equal(device.transform.position, level.points[0].position);
+        Assert.False(kody.animator_.GetBool("hit"));
+        World.Run(2);
+        Assert.True(kody.animator_.GetBool("hit"));
+    }
+
+    [Fact]
+    public void Pickups_give_coins_health_and_ammo_into_the_reserve_in_hand()
+    {
+        Level level = new Level();
+        hero_go kody = level.heroes[0];
+        World.Run(0.1f);
+        void Pick(string name, System.Type kind)
+        {
+            GameObject p = World.Prefab(name, typeof(Collider), kind);
+            p.GetComponent(kind).GetType().GetField("sound_").SetValue(p.GetComponent(kind), World.Prefab(name + " sound"));
+            p.GetComponent(kind).GetType().GetField("coint_txt").SetValue(p.GetComponent(kind), World.Prefab(name + " text"));
+            Object.Instantiate(p, kody.transform.position, kody.transform.rotation);
+            World.Run(0.04f);
+            Assert.Null(World.Clone(name));
+            Assert.NotNull(World.Clone(name + " sound"));
+            Assert.NotNull(World.Clone(name + " text"));
+        }
+        Pick("coin", typeof(coin));
+        Assert.Equal(50, global.coint);
+        kody.hp = 5;
+        Pick("HZ_Dog", typeof(hot_zomb_dog));
+        Assert.Equal(80, kody.hp);
+        Pick("Gum_", typeof(hot_zomb_dog));
+        Assert.Equal((95, 90), (global.hp_kody, global.total_hel));
+        Pick("HZ_Dog", typeof(hot_zomb_dog));
+        Assert.Equal(100, kody.hp);
+        Pick("ammo_9_", typeof(hot_zomb_dog));
+        Pick("ammo_775c", typeof(hot_zomb_dog));
+        Pick("energy_barrels 1", typeof(hot_zomb_dog));
+        Assert.Equal((250, 250, 140, 76), (kody.zapas, global.kody_ammo_9mm, global.kody_ammo_775, global.kody_ammo_plazmo));
+    }
+}
