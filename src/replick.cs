@@ -58,9 +58,8 @@ public class replick : MonoBehaviour {
 		
 		if (time_new < 0)
 		{
-		// The int overload excludes 11, giving 0 to 10. A roll of 0 matches no rep_ object, so no
-		// line shows but a sound still plays.
-		rnd_replick = Random.Range(0, 11);		
+		// The int overload excludes 11, giving 1 to 10: one of the ten lines.
+		rnd_replick = Random.Range(1, 11);		
 		time_ = Random.Range(1.5f, 2.5f);
 		start_replick = true;
 		
