@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // Jobs 10 to 23 and 25: the level, through the scripts as it joins them.
 public class LevelTests
@@ -327,5 +330,183 @@ public class LevelTests
         Pick("ammo_775c", typeof(hot_zomb_dog));
         Pick("energy_barrels 1", typeof(hot_zomb_dog));
         Assert.Equal((250, 250, 140, 76), (kody.zapas, global.kody_ammo_9mm, global.kody_ammo_775, global.kody_ammo_plazmo));
+    }
+
+    [Fact]
+    public void Blows_kill_a_hero_an_ally_at_its_side_revives_it_and_gameover_follows_when_all_are_dead()
+    {
+        Level level = new Level(0, 1.5f, 6);
+        hero_go eshly = level.heroes[1];
+        GameObject fist = World.Obj("udar_zomb", 20, 5, 0);
+        fist.AddComponent<Collider>();
+        int Blow()
+        {
+            int hp = eshly.hp;
+            fist.transform.position = eshly.transform.position;
+            World.Run(0.02f);
+            fist.transform.position = new Vector3(20, 5, 0);
+            World.Run(0.02f);
+            return hp - eshly.hp;
+        }
+        World.Run(0.1f);
+        while (eshly.hp > 0) Assert.InRange(Blow(), 2, 4);
+        Assert.Equal(("Dead", 1, 75 - eshly.hp), (eshly.tag, global.total_dead, global.total_damag_in));
+        World.Run(2.9f);
+        Assert.Equal("Dead", eshly.tag);
+        World.Run(0.2f);
+        Assert.Equal(("Player", 18), (eshly.tag, eshly.hp));
+        Assert.Equal(0, Blow());
+
+        foreach (hero_go h in level.heroes) h.hp = 0;
+        World.Run(2.9f);
+        Assert.Equal("", Application.loadedLevelName);
+        World.Run(0.2f);
+        Assert.Equal("gameover", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void The_shop_stops_time_shows_each_weapon_and_sells_them_in_order_for_coins()
+    {
+        Level level = new Level();
+        World.Press(KeyCode.Z);
+        Assert.Equal((true, 0f), (global.open_shop, Time.timeScale));
+        foreach (string weapon in new[] { "button_pistol", "button_usi", "button_avtomat", "button_plasma" })
+        {
+            World.Tap(weapon);
+            Assert.True(World.Showed(weapon + "_info"));
+        }
+        World.Tap("button_usi");
+        Assert.Equal((true, false), (World.Showed("off_buy"), World.Showed("button_buy")));
+        Input.keys.Add(KeyCode.LeftControl);
+        for (int i = 0; i < 5; i++) World.Press(KeyCode.B);
+        Assert.Equal(5000, global.coint);
+        World.Tap("button_avtomat");
+        Assert.False(World.Showed("button_buy"));
+        foreach ((string weapon, int owned, int coins) in new[] { ("button_usi", 2, 4250), ("button_avtomat", 3, 2750), ("button_plasma", 4, 550) })
+        {
+            World.Tap(weapon);
+            World.Tap("button_buy");
+            Assert.Equal((owned, coins, owned), (global.kody_weapon_up, global.coint, GUI.drawn.Count(d => d.what == "have_buy")));
+            Assert.Same(level.rig.buy_, level.rig.audio.played);
+        }
+        World.Tap("button_skill");
+        Assert.Equal((false, 1f), (global.open_shop, Time.timeScale));
+        World.Tap("button_skill");
+        World.Tap("close_");
+        Assert.False(global.open_shop);
+    }
+
+    [Fact]
+    public void The_pause_menu_stops_time_continues_restarts_and_goes_to_the_menu()
+    {
+        new Level();
+        World.Press(KeyCode.Escape);
+        Assert.Equal((true, 0f), (global.open_menu, Time.timeScale));
+        World.Tap("button_dalee");
+        Assert.Equal((false, 1f), (global.open_menu, Time.timeScale));
+
+        Application.loadedLevelName = "lvl_1";
+        global.coint = 300;
+        World.Tap("button_menu");
+        World.Tap("button_revers");
+        Assert.Equal((0, "lvl_1"), (global.coint, Application.loadedLevelName));
+        Assert.Null(GameObject.Find("rig"));
+
+        new Level();
+        File.WriteAllLines(PlayerPrefs.path, new[] { "coint=120", "hp_mike=60", "eshly_ammo_9mm=33", "max_hp_kody=100", "max_hp_eshly=75", "max_hp_mike=150" });
+        Application.loadedLevelName = "lvl_2";
+        World.Tap("button_menu");
+        World.Tap("button_revers");
+        Assert.Equal((120, 60, 33, "lvl_2"), (global.coint, global.hp_mike, global.eshly_ammo_9mm, Application.loadedLevelName));
+
+        new Level();
+        World.Tap("button_menu");
+        World.Tap("button_to_menu");
+        Assert.Equal("menu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void The_HUD_shows_hp_bars_points_coins_mission_portraits_rounds_weapons_and_a_revival_bar()
+    {
+        Level level = new Level();
+        World.Run(0.02f);
+        global.point = 35;
+        global.coint = 120;
+        level.heroes[1].hp = 30;
+        level.heroes[2].hp = 0;
+        World.Run(0.1f);
+        Assert.Equal(new[] { 70f, 28, 0 }, GUI.drawn.Where(d => d.what == "hp_textur").Select(d => d.rect.width));
+        Assert.All(new[] { "35", "120", "Сatch the fatman", "hero_act", "button_hero", "dead_pers", "chehol_" }, w => Assert.True(World.Showed(w)));
+        Assert.Equal(48, World.Shown("red_line").rect.width);
+        Assert.Equal(new[] { 256f, 204 }, GUI.drawn.Where(d => d.what == "6" || d.what == "150").Take(2).Select(d => d.rect.x));
+        Assert.Equal(3, GUI.drawn.Count(d => d.what == "weapon_Pistol_T"));
+    }
+
+    [Fact]
+    public void A_spawner_raises_its_effect_and_mark_then_wakes_one_zombie_and_drops_the_other()
+    {
+        Level level = new Level();
+        res_mob spawner = World.Obj("spawner", 0, 0, 12).AddComponent<res_mob>();
+        GameObject[] zombies = { spawner.zomb_1 = World.Obj("zombie 1"), spawner.zomb_2 = World.Obj("zombie 2") };
+        (spawner.effect_res = World.Prefab("rise")).tag = "fx";
+        (spawner.res_dr = World.Prefab("mark").transform).tag = "fx";
+        spawner.hero_1 = level.heroes[0].transform;
+        spawner.hero_2 = level.heroes[1].transform;
+        spawner.hero_3 = level.heroes[2].transform;
+        World.Run(0.1f);
+        Assert.All(zombies, z => Assert.False(z.activeSelf));
+        World.Click(At(0, 7.5f));
+        World.Run(3);
+        Assert.Equal(new[] { 0.5f, 0.03f }, GameObject.FindGameObjectsWithTag("fx").Select(g => g.transform.position.y));
+        Assert.Single(zombies, z => z && z.activeSelf);
+        Assert.Single(zombies, z => !z);
+        Assert.False(spawner);
+    }
+
+    [Fact]
+    public void A_zombie_faces_the_camera_and_now_and_then_says_one_of_its_lines_with_a_sound()
+    {
+        World.New();
+        World.Obj("Main Camera", 0, 5, -5);
+        replick talk = World.Obj("zombie head").AddComponent<replick>();
+        GameObject[] lines = Enumerable.Range(1, 10).Select(i => World.Obj("line")).ToArray();
+        for (int i = 0; i < 10; i++) typeof(replick).GetField("rep_" + (i + 1)).SetValue(talk, lines[i]);
+        talk.sound_zombie1 = talk.sound_zombie2 = talk.sound_zombie3 = World.Prefab("growl");
+        talk.sound_zombie1.tag = "sound";
+        List<int> shown = new List<int>();
+        for (int i = 0; i < 15000; i++)
+        {
+            World.Run(0.02f);
+            Assert.InRange(lines.Count(l => l.activeSelf), 0, 1);
+            shown.Add(Array.FindIndex(lines, l => l.activeSelf) + 1);
+        }
+        Assert.Equal(new Vector3(315, 180, 0), talk.transform.eulerAngles);
+        List<int> runs = new List<int>();
+        for (int i = 1; i < shown.Count; i++)
+            if (shown[i] > 0) { if (shown[i - 1] == 0) runs.Add(0); runs[runs.Count - 1]++; }
+        Assert.InRange(runs.Count, 8, 40);
+        Assert.All(runs, n => Assert.InRange(n, 74, 126));
+        Assert.Equal(runs.Count, GameObject.FindGameObjectsWithTag("sound").Length);
+    }
+
+    [Fact]
+    public void Floating_labels_rise_show_their_text_only_in_front_of_the_camera_and_are_gone_in_5_s()
+    {
+        World.New();
+        World.Obj("Main Camera", 0, 0, -10, "MainCamera").AddComponent<Camera>();
+        damag_piu hit = World.Obj("hit").AddComponent<damag_piu>();
+        Xpa xp = World.Obj("xp", 2, 0, 0).AddComponent<Xpa>();
+        d text = World.Obj("text", -2, 0, 0).AddComponent<d>();
+        World.Obj("behind", 0, 0, -20).AddComponent<Xpa>().damag_o = 9;
+        (hit.damag_o, xp.damag_o, text.damag_o) = (3, 5, "+50");
+        World.Run(1);
+        Assert.Equal(new[] { "-3", "+5 XPa", "+50" }, GUI.drawn.Select(l => l.what));
+        Assert.Equal(new Vector3(0, 3, 0), hit.transform.position);
+        Assert.Equal(new Vector3(2, 1.5f, 0), xp.transform.position);
+        Assert.Equal(new Vector3(-2, 2, 0), text.transform.position);
+        World.Run(3.9f);
+        Assert.True(hit && xp && text);
+        World.Run(0.2f);
+        Assert.False(hit || xp || text);
     }
 }

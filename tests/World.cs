@@ -78,7 +78,7 @@ static class World
     {
         Input.keys.UnionWith(keys);
         Host.Frame(0.02f);
-        Input.keys.Clear();
+        Input.keys.ExceptWith(keys);
         Host.Frame(0.02f);
     }
 

@@ -62,18 +62,21 @@ namespace UnityEngine
         // host: the level asked for this frame, the URL last opened, whether Quit was called.
         public static string pendingLevel, openedURL;
         public static bool quitting;
-        internal static readonly List<string> levels = new List<string> { "" };
+        static readonly List<string> levels = new List<string>();
         public static string loadedLevelName = "";
 
-        public static int loadedLevel { get { return levels.IndexOf(loadedLevelName); } }
-        public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Data"); } }
-
-        public static void LoadLevel(string name)
+        // A level's index is the order in which it was first asked for.
+        public static int loadedLevel
         {
-            if (!levels.Contains(name)) levels.Add(name);
-            pendingLevel = name;
+            get
+            {
+                if (!levels.Contains(loadedLevelName)) levels.Add(loadedLevelName);
+                return levels.IndexOf(loadedLevelName);
+            }
         }
 
+        public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Data"); } }
+        public static void LoadLevel(string name) { pendingLevel = name; }
         public static void LoadLevel(int index) { LoadLevel(levels[index]); }
         public static void Quit() { quitting = true; }
         public static void OpenURL(string url) { openedURL = url; }
