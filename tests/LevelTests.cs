@@ -509,4 +509,45 @@ public class LevelTests
         World.Run(0.2f);
         Assert.False(hit || xp || text);
     }
+
+    [Fact]
+    public void Small_scene_scripts_each_do_what_their_file_says()
+    {
+        World.New();
+        GameObject ring = World.Obj("ring"), group = World.Obj("group"), target = World.Obj("target", 3, 0, 3);
+        cel c = World.Obj("cel").AddComponent<cel>();
+        (c.kolco, c.num_pers) = (ring, 2);
+        Res_groupe door = World.Obj("door", 10, 0, 0).AddComponent<Res_groupe>();
+        door.groupe_ = group;
+        door.gameObject.AddComponent<Collider>();
+        GameObject dest = World.Obj("dest");
+        dest.AddComponent<Dest>();
+        World.Obj("correct").AddComponent<correct>().target = target.transform;
+        World.Obj("to_pos", 0, 2, 0).AddComponent<to_pos>().trget_ = target.transform;
+        Transform[] t = new[] { typeof(pos_eshly), typeof(pozition), typeof(pozition1), typeof(tr_rottate), typeof(@while), typeof(coin), typeof(hot_zomb_dog) }
+            .Select(k => World.Obj(k.Name, 0, 5, 0).AddComponent(k).transform).ToArray();
+        Animation walk = World.Obj("walker").AddComponent<Animation>();
+        walk.gameObject.AddComponent<speed_anim>();
+        World.Run(0.5f);
+        Assert.False(ring.activeSelf);
+        Assert.False(group.activeSelf);
+        Assert.True(dest);
+        Assert.Equal(new Vector3(0, 45, 0), GameObject.Find("correct").transform.eulerAngles);
+        Assert.Equal(new Vector3(3, 2, 3), GameObject.Find("to_pos").transform.position);
+        Assert.Equal(new[] { 90f, 0, 270 }, t.Take(3).Select(x => x.eulerAngles.y));
+        Assert.Equal(new Vector3(0, -0.1235351f, 0), t[1].position);
+        Assert.InRange(t[3].eulerAngles.y, 1, 179);
+        Assert.Equal(25, t[4].eulerAngles.z, 1);
+        Assert.All(t.Skip(5), x => Assert.Equal(new Vector3(0, 25, 0), x.eulerAngles));
+        Assert.All(t.Skip(5), x => Assert.Equal(0.3219986f, x.position.y));
+        Assert.InRange(walk["zomb@Zomb_wolk_1"].speed, 0.3f, 1);
+
+        global.hero_activ = 2;
+        World.Obj("player", 10, 0, 0, "Player").AddComponent<Collider>();
+        World.Run(0.6f);
+        Assert.True(ring.activeSelf);
+        Assert.True(group.activeSelf);
+        Assert.False(door.collider.enabled);
+        Assert.False(dest);
+    }
 }
