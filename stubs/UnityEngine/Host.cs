@@ -36,11 +36,6 @@ namespace UnityEngine
             GUI.skin = null;
         }
 
-        static List<MonoBehaviour> Scripts()
-        {
-            return GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-        }
-
         static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeSelf; }
 
         static void Resume(MonoBehaviour b)
@@ -56,7 +51,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Input.NextFrame();
             GUI.used = false;
-            List<MonoBehaviour> scripts = Scripts();
+            List<MonoBehaviour> scripts = GameObject.Each<MonoBehaviour>();
             foreach (MonoBehaviour b in scripts)
                 if (Runs(b) && !b.started)
                 {
@@ -65,12 +60,11 @@ namespace UnityEngine
                     Resume(b);
                 }
             foreach (MonoBehaviour b in scripts) if (Runs(b)) b.Send("Update");
-            foreach (MonoBehaviour b in scripts) if (Runs(b) && b.routine != null) Resume(b);
+            foreach (MonoBehaviour b in scripts) if (Runs(b)) Resume(b);
 
-            foreach (NavMeshAgent a in GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<NavMeshAgent>()).ToList())
-                if (a.enabled) a.Walk();
+            foreach (NavMeshAgent a in GameObject.Each<NavMeshAgent>()) if (a.enabled) a.Walk();
 
-            List<Collider> colliders = GameObject.all.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live).ToList();
+            List<Collider> colliders = GameObject.Each<Collider>().FindAll(c => c.enabled);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -84,7 +78,7 @@ namespace UnityEngine
             touching = now;
 
             GUI.drawn.Clear();
-            foreach (MonoBehaviour b in Scripts()) if (Runs(b)) b.Send("OnGUI");
+            foreach (MonoBehaviour b in GameObject.Each<MonoBehaviour>()) if (Runs(b)) b.Send("OnGUI");
 
             foreach (Object o in Object.due.Where(d => d.Value <= Time.time).Select(d => d.Key).ToList())
             {

@@ -65,7 +65,7 @@ namespace UnityEngine
         static readonly List<string> levels = new List<string>();
         public static string loadedLevelName = "";
 
-        // A level's index is the order in which it was first asked for.
+        // A level's index is the order in which its index was first read.
         public static int loadedLevel
         {
             get
@@ -102,7 +102,7 @@ namespace UnityEngine
     {
         public static Camera main
         {
-            get { return GameObject.all.Where(g => g.activeSelf && g.CompareTag("MainCamera")).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c && c.enabled); }
+            get { return GameObject.Each<Camera>().Find(c => c.enabled && c.CompareTag("MainCamera")); }
         }
 
         static float Focal { get { return Screen.height / 2f / (float)Math.Tan(Math.PI / 6); } }
@@ -125,8 +125,6 @@ namespace UnityEngine
     {
         public Vector3 size = new Vector3(1, 1, 1);
 
-        internal bool Live { get { return enabled && !destroyed && gameObject.activeSelf; } }
-
         internal bool Overlaps(Collider o)
         {
             Vector3 d = transform.position - o.transform.position, s = (size + o.size) / 2;
@@ -138,10 +136,7 @@ namespace UnityEngine
             float near = 0, far = float.MaxValue;
             for (int i = 0; i < 3; i++)
             {
-                float o = i == 0 ? r.origin.x : i == 1 ? r.origin.y : r.origin.z;
-                float d = i == 0 ? r.direction.x : i == 1 ? r.direction.y : r.direction.z;
-                float c = i == 0 ? transform.position.x : i == 1 ? transform.position.y : transform.position.z;
-                float h = (i == 0 ? size.x : i == 1 ? size.y : size.z) / 2;
+                float o = r.origin[i], d = r.direction[i], c = transform.position[i], h = size[i] / 2;
                 if (Math.Abs(d) < 1e-9) { if (Math.Abs(o - c) > h) return -1; continue; }
                 float t1 = (c - h - o) / d, t2 = (c + h - o) / d;
                 near = Math.Max(near, Math.Min(t1, t2));
@@ -157,7 +152,7 @@ namespace UnityEngine
         {
             hit = new RaycastHit();
             float best = float.MaxValue;
-            foreach (Collider c in GameObject.all.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live))
+            foreach (Collider c in GameObject.Each<Collider>().FindAll(c => c.enabled))
             {
                 float t = c.Hit(ray);
                 if (t < 0 || t >= best) continue;
