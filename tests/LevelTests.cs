@@ -309,8 +309,8 @@ public class LevelTests
         void Pick(string name, System.Type kind)
         {
             GameObject p = World.Prefab(name, typeof(Collider), kind);
-            p.GetComponent(kind).GetType().GetField("sound_").SetValue(p.GetComponent(kind), World.Prefab(name + " sound"));
-            p.GetComponent(kind).GetType().GetField("coint_txt").SetValue(p.GetComponent(kind), World.Prefab(name + " text"));
+            kind.GetField("sound_").SetValue(p.GetComponent(kind), World.Prefab(name + " sound"));
+            kind.GetField("coint_txt").SetValue(p.GetComponent(kind), World.Prefab(name + " text"));
             Object.Instantiate(p, kody.transform.position, kody.transform.rotation);
             World.Run(0.04f);
             Assert.Null(World.Clone(name));
