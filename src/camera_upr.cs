@@ -152,7 +152,7 @@ public class camera_upr : MonoBehaviour {
     public virtual void Update() {
         if (clik_push) audio.PlayOneShot(buy_, @global.sound_volume);
         clik_push = false;
-        if (!@global.open_shop || !@global.open_menu) {
+        if (!@global.open_shop && !@global.open_menu) {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             hit = (new RaycastHit());

@@ -394,16 +394,22 @@ public class LevelTests
         World.Tap("button_skill");
         World.Tap("close_");
         Assert.False(global.open_shop);
+        Assert.Equal(new Vector3(0, 0.1f, 0), level.points[0].position);
+        World.Run(1);
+        Near(At(0, 0), level.heroes[0].transform.position, 0.05f);
     }
 
     [Fact]
     public void The_pause_menu_stops_time_continues_restarts_and_goes_to_the_menu()
     {
-        new Level();
+        Level level = new Level();
         World.Press(KeyCode.Escape);
         Assert.Equal((true, 0f), (global.open_menu, Time.timeScale));
         World.Tap("button_dalee");
         Assert.Equal((false, 1f), (global.open_menu, Time.timeScale));
+        Assert.Equal(new Vector3(0, 0.1f, 0), level.points[0].position);
+        World.Run(1);
+        Near(At(0, 0), level.heroes[0].transform.position, 0.05f);
 
         Application.loadedLevelName = "lvl_1";
         global.coint = 300;
