@@ -246,7 +246,10 @@ public class agresor : MonoBehaviour
 					UnityEngine.Object.Instantiate(XPa, damag_.transform.position, damag_.transform.rotation);
 					stop_ = false;
 				}
-				@global.total_kill_zomb++;
+				if (!stop_)
+				{
+					@global.total_kill_zomb++;
+				}
 			}
 			Destroy(replic_);
 			Destroy(kulak_left);

@@ -190,7 +190,7 @@ public class camera_upr : MonoBehaviour {
                         ((hero_go)hero_1_go.GetComponent(typeof(hero_go))).atake_ = true;
                         ((hero_go)hero_1_go.GetComponent(typeof(hero_go))).bochka_cel_ = hit.transform;
                     }
-                } else if (Input.GetMouseButtonDown(0)) {
+                } else if (Input.GetMouseButtonDown(0) && cur_Num != 2) {
                     ((hero_go)hero_1_go.GetComponent(typeof(hero_go))).atake_ = false;
                 }
                 if (cur_Num == 5 && @global.hero_activ == 2) {
@@ -198,7 +198,7 @@ public class camera_upr : MonoBehaviour {
                         ((hero_go)hero_2_go.GetComponent(typeof(hero_go))).atake_ = true;
                         ((hero_go)hero_2_go.GetComponent(typeof(hero_go))).bochka_cel_ = hit.transform;
                     }
-                } else if (Input.GetMouseButtonDown(0)) {
+                } else if (Input.GetMouseButtonDown(0) && cur_Num != 2) {
                     ((hero_go)hero_2_go.GetComponent(typeof(hero_go))).atake_ = false;
                 }
                 if (cur_Num == 5 && @global.hero_activ == 3) {
@@ -206,7 +206,7 @@ public class camera_upr : MonoBehaviour {
                         ((hero_go)hero_3_go.GetComponent(typeof(hero_go))).atake_ = true;
                         ((hero_go)hero_3_go.GetComponent(typeof(hero_go))).bochka_cel_ = hit.transform;
                     }
-                } else if (Input.GetMouseButtonDown(0)) {
+                } else if (Input.GetMouseButtonDown(0) && cur_Num != 2) {
                     ((hero_go)hero_3_go.GetComponent(typeof(hero_go))).atake_ = false;
                 }
                 if (hit.collider.name == "Capsule1") {

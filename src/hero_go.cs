@@ -196,6 +196,7 @@ hero_go : MonoBehaviour
 		time__save_ochered = time_ochered;
 		time_save_zapas = time_zapas;
 		magazin_save = magazin;
+		old_weapon = 0;
 		weapon_Pistol.SetActive(false);
 		weapon_Usi.SetActive(false);
 		if(hero_number==1)
@@ -520,6 +521,14 @@ hero_go : MonoBehaviour
 			if(weapon_int!=old_weapon)
 				new_weapon=true;
 
+			// the rounds of the weapon put away go back to its reserve
+			if(new_weapon && (old_weapon == 1 || old_weapon == 2))
+				ammo_9mm = zapas + magazin + ochered;
+			if(new_weapon && old_weapon == 3)
+				ammo_775 = zapas + magazin + ochered;
+			if(new_weapon && old_weapon == 4)
+				ammo_plazmo = zapas + magazin + ochered;
+
 			if((weapon_int==1) && new_weapon==true)
 			{
 				weapon_Pistol.SetActive(true);
@@ -527,14 +536,14 @@ hero_go : MonoBehaviour
 				weapon_Scarabey.SetActive(false);
 				weapon_Plazmogun.SetActive(false);
 				period_time = 0.53f;
-				ochered = 6;
+				ochered = Mathf.Min(6, ammo_9mm);
 				ochered_save = 6;
 				time_ochered=0.6f;
 
 				magazin = 0;
 				magazin_save = 6;
 
-				zapas = ammo_9mm;
+				zapas = ammo_9mm - ochered;
 				time_zapas = 2;
 
 				save_time = period_time;
@@ -962,6 +971,7 @@ hero_go : MonoBehaviour
 
 							hp = max_hp/4;
 							t_s = true;
+							yes_res = false;
 					}
 				}
 			}
@@ -1003,7 +1013,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.kody_ammo_9mm+=100;
+				ammo_9mm+=100;
 			}
 			new_weapon=true;
 			global.kody_ammo_9mm_up = false;
@@ -1017,7 +1027,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.eshly_ammo_9mm+=100;
+				ammo_9mm+=100;
 			}
 			new_weapon=true;
 			global.eshly_ammo_9mm_up = false;
@@ -1031,7 +1041,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.mike_ammo_9mm+=100;
+				ammo_9mm+=100;
 			}
 			new_weapon=true;
 			global.mike_ammo_9mm_up = false;
@@ -1045,7 +1055,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.kody_ammo_775+=100;
+				ammo_775+=100;
 			}
 			new_weapon=true;
 			global.kody_ammo_775_up = false;
@@ -1059,7 +1069,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.eshly_ammo_775+=100;
+				ammo_775+=100;
 			}
 			new_weapon=true;
 			global.eshly_ammo_775_up = false;
@@ -1073,7 +1083,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.mike_ammo_775+=100;
+				ammo_775+=100;
 			}
 			new_weapon=true;
 			global.mike_ammo_775_up = false;
@@ -1088,7 +1098,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.kody_ammo_plazmo+=100;
+				ammo_plazmo+=100;
 			}
 			new_weapon=true;
 			global.kody_ammo_plazmo_up = false;
@@ -1102,7 +1112,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.eshly_ammo_plazmo+=100;
+				ammo_plazmo+=100;
 			}
 			new_weapon=true;
 			global.eshly_ammo_plazmo_up = false;
@@ -1116,7 +1126,7 @@ hero_go : MonoBehaviour
 			}
 			else
 			{
-				global.mike_ammo_plazmo+=100;
+				ammo_plazmo+=100;
 			}
 			new_weapon=true;
 			global.mike_ammo_plazmo_up = false;

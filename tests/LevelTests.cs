@@ -145,13 +145,19 @@ public class LevelTests
         }
         Assert.Equal(new[] { 1, 2, 3, 1 }, seen);
         Assert.False(kody.weapon_Plazmogun.activeSelf);
-        Assert.Equal((6, 0, 150), (kody.ochered, kody.magazin, kody.zapas));
+        Assert.Equal((6, 0, 144), (kody.ochered, kody.magazin, kody.zapas));
         World.Press(KeyCode.R);
-        Assert.Equal((0, 0, 156), (kody.ochered, kody.magazin, kody.zapas));
+        Assert.Equal((0, 0, 150), (kody.ochered, kody.magazin, kody.zapas));
         World.Run(2.1f);
-        Assert.Equal((6, 150), (kody.magazin, kody.zapas));
+        Assert.Equal((6, 144), (kody.magazin, kody.zapas));
         World.Run(0.6f);
-        Assert.Equal((6, 0, 150), (kody.ochered, kody.magazin, global.kody_ammo_9mm));
+        Assert.Equal((6, 0, 144), (kody.ochered, kody.magazin, global.kody_ammo_9mm));
+        // The rounds loaded go back to the reserve with a switch; a bought box adds to the reserve in hand or to its own.
+        World.Click(500, 300, 1);
+        Assert.Equal((2, 150), (kody.weapon_int, kody.zapas));
+        global.kody_ammo_9mm_up = global.kody_ammo_775_up = true;
+        World.Run(0.04f);
+        Assert.Equal((250, 190), (kody.zapas, global.kody_ammo_775));
     }
 
     [Fact]
@@ -329,7 +335,7 @@ public class LevelTests
         Pick("ammo_9_", typeof(hot_zomb_dog));
         Pick("ammo_775c", typeof(hot_zomb_dog));
         Pick("energy_barrels 1", typeof(hot_zomb_dog));
-        Assert.Equal((250, 250, 140, 76), (kody.zapas, global.kody_ammo_9mm, global.kody_ammo_775, global.kody_ammo_plazmo));
+        Assert.Equal((244, 244, 140, 76), (kody.zapas, global.kody_ammo_9mm, global.kody_ammo_775, global.kody_ammo_plazmo));
     }
 
     [Fact]
@@ -356,6 +362,10 @@ public class LevelTests
         World.Run(0.2f);
         Assert.Equal(("Player", 18), (eshly.tag, eshly.hp));
         Assert.Equal(0, Blow());
+        eshly.transform.position = new Vector3(1.5f, 0.1f, 8);
+        eshly.hp = 0;
+        World.Run(3.2f);
+        Assert.Equal("Dead", eshly.tag);
 
         foreach (hero_go h in level.heroes) h.hp = 0;
         World.Run(2.9f);
@@ -444,7 +454,7 @@ public class LevelTests
         Assert.Equal(new[] { 70f, 28, 0 }, GUI.drawn.Where(d => d.what == "hp_textur").Select(d => d.rect.width));
         Assert.All(new[] { "35", "120", "Сatch the fatman", "hero_act", "button_hero", "dead_pers", "chehol_" }, w => Assert.True(World.Showed(w)));
         Assert.Equal(48, World.Shown("red_line").rect.width);
-        Assert.Equal(new[] { 256f, 204 }, GUI.drawn.Where(d => d.what == "6" || d.what == "150").Take(2).Select(d => d.rect.x));
+        Assert.Equal(new[] { 256f, 204 }, GUI.drawn.Where(d => d.what == "6" || d.what == "144").Take(2).Select(d => d.rect.x));
         Assert.Equal(3, GUI.drawn.Count(d => d.what == "weapon_Pistol_T"));
     }
 

@@ -80,6 +80,7 @@ namespace UnityEngine
     {
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Ceil(float f) { return (float)Math.Ceiling(f); }
+        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     public static class Random
