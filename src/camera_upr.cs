@@ -1,7 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
-
 using UnityEngine;
 
 [Serializable]
@@ -485,9 +483,9 @@ public class camera_upr : MonoBehaviour {
         GUI.Label(new UnityEngine.Rect(10, 10, (266.66666f), (72.666664f)), time_bar);
         GUI.TextArea(new UnityEngine.Rect(20, 20, (266.66666f), (147.33333f)), stringToEdit, bk++, Text_mission);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 93, 0, (187), (60)), point_bar);
-        GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 150, -4, (187), (60)), RuntimeServices.op_Addition(string.Empty, @global.point), coint_st);
+        GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 150, -4, (187), (60)), string.Empty + @global.point, coint_st);
         GUI.Label(new UnityEngine.Rect((Screen.width - 187), 0, (187), (60)), skill_bar);
-        GUI.Label(new UnityEngine.Rect((Screen.width - 237), -4, (187), (60)), RuntimeServices.op_Addition(string.Empty, @global.coint), coint_st);
+        GUI.Label(new UnityEngine.Rect((Screen.width - 237), -4, (187), (60)), string.Empty + @global.coint, coint_st);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 360, (Screen.height - 131.2f), (200), (131.2f)), Kody_bar);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 100, (Screen.height - 131.2f), (200), (131.2f)), Eshli_bar);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) + 160, (Screen.height - 131.2f), (200), (131.2f)), Mike_bar);
