@@ -37,7 +37,7 @@ public class Hero_go_platform : MonoBehaviour
 				transform.Translate(speed * Time.deltaTime, 0, 0, Space.Self);
 			}
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hitInfo = default(RaycastHit);
+			RaycastHit hitInfo;
 			if (Physics.Raycast(ray, out hitInfo))
 			{
 				hero_point.position = hitInfo.point;
@@ -49,13 +49,11 @@ public class Hero_go_platform : MonoBehaviour
 			if (!(Vector3.Distance(hero_point.position, transform.position) <= 1))
 			{
 				transform.LookAt(hero_point);
-				int x = 0;
 				Vector3 eulerAngles = transform.eulerAngles;
-				eulerAngles.x = x;
+				eulerAngles.x = 0;
 				transform.eulerAngles = eulerAngles;
-				int z = 0;
 				Vector3 eulerAngles2 = transform.eulerAngles;
-				eulerAngles2.z = z;
+				eulerAngles2.z = 0;
 				transform.eulerAngles = eulerAngles2;
 			}
 		}

@@ -144,10 +144,8 @@ public class agresor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		int y = 0;
 		Vector3 position = transform.position;
-		position.y = y;
+		position.y = 0;
 		transform.position = position;
 		if (hp_ < 0)
 		{
@@ -155,7 +153,7 @@ public class agresor : MonoBehaviour
 		}
 		if (hp_ <= 0)
 		{
-			if (stop_ == flag)
+			if (stop_)
 			{
 				gameObject.tag = "Dead";
 				collider.enabled = false;
@@ -288,19 +286,17 @@ public class agresor : MonoBehaviour
 			{
 				_target = null;
 			}
-			if ((bool)_target)
+			if (_target)
 			{
 				_agent.SetDestination(_target.position);
 				if (!(Vector3.Distance(_target.position, transform.position) >= 0.99f))
 				{
 					transform.LookAt(_target);
-					int num = 0;
 					Vector3 eulerAngles = transform.eulerAngles;
-					eulerAngles.x = num;
+					eulerAngles.x = 0;
 					transform.eulerAngles = eulerAngles;
-					int z = 0;
 					Vector3 eulerAngles2 = transform.eulerAngles;
-					eulerAngles2.z = z;
+					eulerAngles2.z = 0;
 					transform.eulerAngles = eulerAngles2;
 					animator_.SetBool("Idle", false);
 					animator_.SetBool("die1", false);
@@ -375,8 +371,7 @@ public class agresor : MonoBehaviour
 			@global.total_damag_zomb += damag_out;
 			hp_ -= damag_out;
 			clone = UnityEngine.Object.Instantiate(damag_piu_d, damag_.transform.position, damag_.transform.rotation) as GameObject;
-			damag_piu damag_piu = null;
-			damag_piu = (damag_piu)clone.GetComponent("damag_piu");
+			damag_piu damag_piu = (damag_piu)clone.GetComponent("damag_piu");
 			damag_piu.damag_o = damag_out;
 		}
 	}

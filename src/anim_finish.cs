@@ -22,17 +22,17 @@ public class anim_finish : MonoBehaviour
 
 	public virtual void Update()
 	{
-		this.transform.Rotate((float)0, (float)0, (float)this.speed_rot * Time.deltaTime);
+		this.transform.Rotate(0, 0, this.speed_rot * Time.deltaTime);
 		float baseScale = 6f;
 
 		int step = this.plust++;
 		Vector3 scale = this.transform.localScale;
-		scale.x = baseScale + Mathf.Sin((float)step * this.speed_scale);
+		scale.x = baseScale + Mathf.Sin(step * this.speed_scale);
 		this.transform.localScale = scale;
 
 		step = this.plust++;
 		scale = this.transform.localScale;
-		scale.y = baseScale + Mathf.Sin((float)step * this.speed_scale);
+		scale.y = baseScale + Mathf.Sin(step * this.speed_scale);
 		this.transform.localScale = scale;
 	}
 

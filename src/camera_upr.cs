@@ -153,7 +153,6 @@ public class camera_upr : MonoBehaviour {
         if (!@global.open_shop && !@global.open_menu) {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
-            hit = (new RaycastHit());
             if (Physics.Raycast(ray, out hit)) {
                 if (hit.collider.CompareTag("agresor")) cur_Num = 2;
                 if (hit.collider.CompareTag("bochka")) cur_Num = 5;
@@ -223,18 +222,15 @@ public class camera_upr : MonoBehaviour {
                     ((Activ_GO)GO_3.GetComponent(typeof(Activ_GO))).index = 0;
                 }
                 if (hit.collider.CompareTag("agresor")) {
-                    agresor ag = null;
-                    ag = (agresor)hit.collider.gameObject.GetComponent("agresor");
+                    agresor ag = (agresor)hit.collider.gameObject.GetComponent("agresor");
                     ag.index = 1;
                 }
                 if (hit.collider.CompareTag("bochka")) {
-                    agresor_ ag = null;
-                    ag = (agresor_)hit.collider.gameObject.GetComponent("agresor_");
+                    agresor_ ag = (agresor_)hit.collider.gameObject.GetComponent("agresor_");
                     ag.index = 1;
                 }
                 if (hit.collider.CompareTag("Used_")) {
-                    aparat_ ap = null;
-                    ap = (aparat_)hit.collider.gameObject.GetComponent("aparat_");
+                    aparat_ ap = (aparat_)hit.collider.gameObject.GetComponent("aparat_");
                     ap.index = 1;
                     if (Input.GetMouseButtonDown(0)) {
                         if (@global.hero_activ == 1 && @global.hp_kody > 0) hero_point_1.position = hit.collider.gameObject.transform.position;
@@ -470,11 +466,11 @@ public class camera_upr : MonoBehaviour {
             }
         }
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 360, (Screen.height - 131.2f), (200), (131.2f)), hp_podlozka);
-        GUI.DrawTexture(new UnityEngine.Rect(((Screen.width / 2) - 284), ((Screen.height - 68)), Mathf.Ceil((float)((70 * @global.hp_kody) / @global.max_hp_kody)), (23)), hp_textur);
+        GUI.DrawTexture(new UnityEngine.Rect(((Screen.width / 2) - 284), ((Screen.height - 68)), Mathf.Ceil((70 * @global.hp_kody) / @global.max_hp_kody), (23)), hp_textur);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 100, (Screen.height - 131.2f), (200), (131.2f)), hp_podlozka);
-        GUI.DrawTexture(new UnityEngine.Rect(((Screen.width / 2) - 24), ((Screen.height - 68)), Mathf.Ceil((float)((70 * @global.hp_eshly) / @global.max_hp_eshly)), (23)), hp_textur);
+        GUI.DrawTexture(new UnityEngine.Rect(((Screen.width / 2) - 24), ((Screen.height - 68)), Mathf.Ceil((70 * @global.hp_eshly) / @global.max_hp_eshly), (23)), hp_textur);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) + 160, (Screen.height - 131.2f), (200), (131.2f)), hp_podlozka);
-        GUI.DrawTexture(new UnityEngine.Rect(((Screen.width / 2) + 236), ((Screen.height - 68)), Mathf.Ceil((float)((70 * @global.hp_mike) / @global.max_hp_mike)), (23)), hp_textur);
+        GUI.DrawTexture(new UnityEngine.Rect(((Screen.width / 2) + 236), ((Screen.height - 68)), Mathf.Ceil((70 * @global.hp_mike) / @global.max_hp_mike), (23)), hp_textur);
         Screen.showCursor = (false);
         if (GUI.Button(new UnityEngine.Rect(10, (Screen.height - 60), (55), (55)), string.Empty, button_menu)) {
             Input.ResetInputAxes();

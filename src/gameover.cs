@@ -21,6 +21,6 @@ public class gameover : MonoBehaviour {
         Screen.showCursor = false;
         GUI.Label(new Rect(Screen.width / 2 - 256 * scale_, Screen.height / 2 - 207 * scale_, 512 * scale_, 414 * scale_), game_over_);
         if (GUI.Button(new Rect(Screen.width - 62.022472f * scale_, Screen.height - 62.022472f * scale_, 57.52809f * scale_, 57.52809f * scale_), string.Empty, button_exit)) Application.LoadLevel(name_to);
-        GUI.Label(new Rect((float)Input.mousePosition.x, Screen.height - (float)Input.mousePosition.y, 64.347824f, 47.826088f), Kursor_);
+        GUI.Label(new Rect(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 64.347824f, 47.826088f), Kursor_);
     }
 }

@@ -664,8 +664,7 @@ hero_go : MonoBehaviour
 
 			if(agressor_cel_)
 			{
-				agresor agree_script=null;
-				agree_script = (agresor)agressor_cel_.GetComponent("agresor");
+				agresor agree_script = (agresor)agressor_cel_.GetComponent("agresor");
 				if(agree_script.hp_<=0)
 					agressor_cel_ = null;
 
@@ -673,8 +672,7 @@ hero_go : MonoBehaviour
 
 			if(bochka_cel_)
 			{
-				agresor_ agree_script_=null;
-				agree_script_ = (agresor_)bochka_cel_.GetComponent("agresor_");
+				agresor_ agree_script_ = (agresor_)bochka_cel_.GetComponent("agresor_");
 				if(agree_script_.hp_<=0)
 					bochka_cel_ = null;
 				

@@ -6,9 +6,8 @@ using UnityEngine;
 public class pos_eshly : MonoBehaviour {
 	
 	void Update () {
-		int rr = 90;
 		Vector3 angles_ = transform.localEulerAngles;
-		angles_.y = rr ;
+		angles_.y = 90;
 		transform.localEulerAngles = angles_;
 	}
 }

@@ -11,9 +11,8 @@ public class pozition1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		int rr = 270;
 		Vector3 angles_ = transform.eulerAngles;
-		angles_.y = rr ;
+		angles_.y = 270;
 		transform.eulerAngles = angles_;
 	}
 }

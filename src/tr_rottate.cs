@@ -7,9 +7,8 @@ public class tr_rottate : MonoBehaviour {
 	// Use this for initialization
 	
 	void Start () {
-		int rttt = Random.Range(1,180);
 		Vector3 angles_ = transform.eulerAngles;
-		angles_.y = rttt;
+		angles_.y = Random.Range(1,180);
 		transform.eulerAngles = angles_;		
 	}
 }
