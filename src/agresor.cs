@@ -353,18 +353,18 @@ public class agresor : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		GameObject gameObject = other.collider.gameObject;
-		if (gameObject.name == "____piu_piu(Clone)" || gameObject.name == "plasm_piu_piu(Clone)" || gameObject.name == "Ye_piu_piu(Clone)")
+		GameObject other_object = other.collider.gameObject;
+		if (other_object.name == "____piu_piu(Clone)" || other_object.name == "plasm_piu_piu(Clone)" || other_object.name == "Ye_piu_piu(Clone)")
 		{
-			if (gameObject.name == "____piu_piu(Clone)")
+			if (other_object.name == "____piu_piu(Clone)")
 			{
 				damag_out = UnityEngine.Random.Range(2, 5);
 			}
-			if (gameObject.name == "plasm_piu_piu(Clone)")
+			if (other_object.name == "plasm_piu_piu(Clone)")
 			{
 				damag_out = UnityEngine.Random.Range(7, 15);
 			}
-			if (gameObject.name == "Ye_piu_piu(Clone)")
+			if (other_object.name == "Ye_piu_piu(Clone)")
 			{
 				damag_out = UnityEngine.Random.Range(4, 9);
 			}

@@ -79,7 +79,7 @@ public class camera_upr : MonoBehaviour {
 
     public UnityEngine.Texture dead_pers;
 
-    private string stringToEdit = "Сatch the fatman";
+    private string mission_text = "Сatch the fatman";
 
     public UnityEngine.GUIStyle Text_mission;
 
@@ -477,7 +477,7 @@ public class camera_upr : MonoBehaviour {
             @global.open_menu = !@global.open_menu;
         }
         GUI.Label(new UnityEngine.Rect(10, 10, (266.66666f), (72.666664f)), time_bar);
-        GUI.TextArea(new UnityEngine.Rect(20, 20, (266.66666f), (147.33333f)), stringToEdit, bk++, Text_mission);
+        GUI.TextArea(new UnityEngine.Rect(20, 20, (266.66666f), (147.33333f)), mission_text, bk++, Text_mission);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 93, 0, (187), (60)), point_bar);
         GUI.Label(new UnityEngine.Rect((Screen.width / 2) - 150, -4, (187), (60)), string.Empty + @global.point, coint_st);
         GUI.Label(new UnityEngine.Rect((Screen.width - 187), 0, (187), (60)), skill_bar);

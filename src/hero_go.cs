@@ -650,13 +650,13 @@ hero_go : MonoBehaviour
 			{
 				Agr_s = GameObject.FindGameObjectsWithTag("agresor");
 				min_dist = 7;
-				foreach(GameObject Agrs in Agr_s)
+				foreach(GameObject agr in Agr_s)
 				{
-					float agr_dist = Vector3.Distance(Agrs.transform.position,transform.position);
+					float agr_dist = Vector3.Distance(agr.transform.position,transform.position);
 					if(agr_dist < min_dist)
 					{
 						
-						agressor_cel_ = Agrs.transform;
+						agressor_cel_ = agr.transform;
 						min_dist = agr_dist;
 					}
 				}
@@ -664,16 +664,16 @@ hero_go : MonoBehaviour
 
 			if(agressor_cel_)
 			{
-				agresor agree_script = (agresor)agressor_cel_.GetComponent("agresor");
-				if(agree_script.hp_<=0)
+				agresor agresor_script = (agresor)agressor_cel_.GetComponent("agresor");
+				if(agresor_script.hp_<=0)
 					agressor_cel_ = null;
 
 			}
 
 			if(bochka_cel_)
 			{
-				agresor_ agree_script_ = (agresor_)bochka_cel_.GetComponent("agresor_");
-				if(agree_script_.hp_<=0)
+				agresor_ agresor_script_ = (agresor_)bochka_cel_.GetComponent("agresor_");
+				if(agresor_script_.hp_<=0)
 					bochka_cel_ = null;
 				
 			}
