@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 10 to 23 and 25: the level, through the scripts as it joins them.
+// The level, through the scripts as it joins them.
 public class LevelTests
 {
     static Vector3 At(float x, float z) { return new Vector3(x, -0.45f, z); }

@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 9 and 24: the splash, the menu, the intro and the game-over screen.
+// The splash, the menu, the intro and the game-over screen.
 public class MenuTests
 {
     static Dictionary<string, object> Globals() { return typeof(global).GetFields(BindingFlags.Public | BindingFlags.Static).ToDictionary(f => f.Name, f => f.GetValue(null)); }
